@@ -1,0 +1,81 @@
+using UnityEngine;
+
+/// <summary>
+/// Tilts this child of the helicopter from stick and device tilt, but only more than 3 units above
+/// ground.
+/// </summary>
+public class neigung : MonoBehaviour {
+
+	float Accneigung;
+	public Vector3 lastPosition;
+    float distanceToGround; 
+
+    float smoothTime = 0.8f;
+    float myVelocity = 0.1f;
+	
+	void Start(){
+		// Needs a parent transform.
+		lastPosition = transform.parent.transform.position;
+		
+		Accneigung = PlayerPrefs.GetFloat("ACCELERATION Y");
+		
+		if(Application.loadedLevelName == "Start"){
+			enabled = false;
+		}
+	}
+	
+	void Update () {
+		
+		if(Activity.z_profiler){
+			CodeProfiler.Begin("neigung:Update");
+		}
+		// Wir suchen den Boden
+		
+		RaycastHit hit;
+		// A miss keeps the previous height. The height starts at 0, so there is no tilt until
+		// ground has been found.
+		if (Physics.Raycast(transform.position, -Vector3.up, out hit)) {
+		    distanceToGround = hit.distance;
+		}
+		
+		//Apply roll
+		
+		
+			
+		Vector3 rota = transform.localEulerAngles;
+		
+		if (distanceToGround > 3) {
+			if (Input.GetAxis("Vertical") != 0){
+				
+					// The target angle scales with the frame time: full stick at 60 fps gives
+					// about 8.3 degrees.
+					rota.x = Input.GetAxis("Vertical") * Time.deltaTime * 500.0f;
+					rota.x = Mathf.SmoothDampAngle(transform.localEulerAngles.x, rota.x, ref myVelocity, smoothTime);
+	              	transform.localEulerAngles = rota;
+
+			}else if(rota.x != 0){
+				
+					rota.x = 0;
+					rota.x = Mathf.SmoothDampAngle(transform.localEulerAngles.x, rota.x, ref myVelocity, smoothTime);
+	              	transform.localEulerAngles = rota;
+			}
+			
+			
+			//Apply pitch
+			if(Input.acceleration.y != 0){
+				// Tilt is relative to the saved neutral. A reading of -0.4 against -0.6 at 60 fps
+				// gives about 3.3 degrees. Any non-zero reading overrides the stick result, and
+				// all three smoothing calls share myVelocity.
+				rota.x = (Input.acceleration.y - Accneigung) * Time.deltaTime * 1000.0f;
+				rota.x = Mathf.SmoothDampAngle(transform.localEulerAngles.x, rota.x, ref myVelocity, smoothTime);
+                transform.localEulerAngles = rota;
+			}
+		}
+		
+		
+		if(Activity.z_profiler){
+			CodeProfiler.End("neigung:Update");
+		}
+		
+	}
+}
