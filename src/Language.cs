@@ -30,7 +30,7 @@ public class Language : MonoBehaviour {
 			language = PlayerPrefs.GetString("Sprache");
 			// The ad is hidden before the scene reloads so that every label is rebuilt in the new
 			// language.
-			AdMobManager.Instance.hideAd();
+			AdmobViewManager.Instance.hideAd();
 			Application.LoadLevel(Application.loadedLevel);
 		}
 	}

@@ -49,9 +49,9 @@ public class Select_Player_Helecopter : MonoBehaviour {
 		// Non-pro builds show the ad on the "Start" scene and hide it in every other scene.
 		if(!_isproversion){
 			if(Application.loadedLevelName == "Start"){
-				AdMobManager.Instance.showAd();
+				AdmobViewManager.Instance.showAd();
 			}else{
-				AdMobManager.Instance.hideAd();
+				AdmobViewManager.Instance.hideAd();
 			}
 		}
 		

@@ -312,17 +312,17 @@ public class Targetting : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Sorts the shared Activity.AllEnemies list in place by distance to this object, so the new
+	/// Sorts the shared EnemyList.AllEnemies list in place by distance to this object, so the new
 	/// order is visible to every other user of that list.
 	/// </summary>
 	public void AddAllEnemies () {
 		targets.Clear();
 		
-		Activity.AllEnemies.Sort (delegate(Transform t1, Transform t2) {
+		EnemyList.AllEnemies.Sort (delegate(Transform t1, Transform t2) {
 		   return Vector3.Distance(t1.position, myTransform.position).CompareTo(Vector3.Distance(t2.position, myTransform.position));
 		});
 		
-		foreach(Transform enemy in Activity.AllEnemies){
+		foreach(Transform enemy in EnemyList.AllEnemies){
 			if(Vector3.Distance(enemy.transform.position, myTransform.position) < attackMaximumDistance){
 					AddTarget(enemy.transform);
 			}

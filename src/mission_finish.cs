@@ -214,7 +214,7 @@ public class mission_finish : MonoBehaviour {
                 // entries from this scene.
                 if (GUI.Button(new Rect(Screen.width / 2 - 80, Screen.height / 2 + 70, 110, 60), _done, mySkin.button))
                 {
-                    Activity.AllEnemies.Clear();
+                    EnemyList.AllEnemies.Clear();
                     Application.LoadLevel("Start");
                 }
             }
@@ -229,7 +229,7 @@ public class mission_finish : MonoBehaviour {
 
                 if (GUI.Button(new Rect(Screen.width / 2 - 80, Screen.height / 2 + 70, 110, 60), _done, mySkin.button))
                 {
-                    Activity.AllEnemies.Clear();
+                    EnemyList.AllEnemies.Clear();
                     Application.LoadLevel("Start");
                 }
             }
@@ -247,7 +247,7 @@ public class mission_finish : MonoBehaviour {
 
                 if (GUI.Button(new Rect(Screen.width / 2 - 80, Screen.height / 2 + 120, 110, 60), _done, mySkin.button))
                 {
-                    Activity.AllEnemies.Clear();
+                    EnemyList.AllEnemies.Clear();
                     Application.LoadLevel("Start");
                 }
             }
@@ -264,7 +264,7 @@ public class mission_finish : MonoBehaviour {
 
             if (GUI.Button(new Rect(Screen.width / 2 - 80, Screen.height / 2 + 70, 110, 60), _done, mySkin.button))
             {
-                Activity.AllEnemies.Clear();
+                EnemyList.AllEnemies.Clear();
                 Application.LoadLevel("Start");
             }
         }
