@@ -122,6 +122,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 		/// <summary>Calls the method on every script of this object, as NGUI does for a click.</summary>
 		public void SendMessage(string methodName, object value = null) =>
 			StandIn.Send(this, methodName, value == null ? new object[0] : new[] { value });
