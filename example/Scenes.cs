@@ -83,6 +83,9 @@ public static class Scenes
 				f.enabled = !menu;
 			});
 		Make("Radar").Add<Radar>();
+		GameObject effect = Make("Effect");
+		effect.Add<Renderer>();
+		effect.Add<SetEffect>();
 		Make("barriere").Add<barriere>(b => { b.maxradius = 500; b.outofrange = Art("OutOfRange"); });
 		GameObject fps = Make("FPS Counter");
 		fps.Add<GUIText>();

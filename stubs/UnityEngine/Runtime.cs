@@ -116,6 +116,7 @@ namespace UnityEngine
 				return;
 			}
 			foreach (GameObject go in objects.ToList()) DestroyNow(go);
+			QuitRequested = false;
 			objects.Clear();
 			destroyAt.Clear();
 			coroutines.Clear();
