@@ -37,6 +37,10 @@ static class Player
 		StandIn.Frame();
 	}
 
+	/// <summary>Save data as after a first start, with these entries added.</summary>
+	public static string[] Saved(params string[] extra) => new[] { "int|firststart|1", "string|Sprache|ENGLISH", "string|playerName|Bell UH-1",
+		"int|Points|5000", "int|Gun_Ammo|300", "int|Rocket_Ammo|16", "int|Effects|1", "int|MiniCam|1", "string|Difficulty|[FFFFFF]Normal" }.Concat(extra).ToArray();
+
 	public static void Do(params string[] lines)
 	{
 		foreach (string line in lines) Program.Command(line);
