@@ -14,9 +14,8 @@ public class Qualitychange : MonoBehaviour {
 		}
 
 		qualityLevel = QualitySettings.GetQualityLevel();
-		// This divides by the step count, while OnValueChange maps using steps of 0.2; the two
-		// agree only for a matching step count.
-		_sliderQuality.sliderValue = qualityLevel / _sliderQuality.numberOfSteps ;
+		// Six steps lie 0.2 apart, so level n sits at n / (steps - 1), as OnValueChange maps it back.
+		_sliderQuality.sliderValue = qualityLevel / (_sliderQuality.numberOfSteps - 1) ;
 		// Registered after the initial value is set, so that assignment does not trigger a save.
 		_sliderQuality.onValueChange += new UISlider.OnValueChange(OnValueChange); 
 
