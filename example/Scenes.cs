@@ -235,22 +235,22 @@ public static class Scenes
 		Make("Rate").Add<Bewertung>();
 		Make("GuiTest").Add<GuiTest>();
 
-		Repair repair = Shop<Repair>("Repair", 500, (r, s, value, buy) => { r._slider = s; r._labelCondition = value; r._labelBuyButton = buy; r._labelMoney = money; r.cost = 500; r._increase = 10; });
-		Shop<Armor>("Armor", 600, (a, s, value, buy) => { a._slider = s; a._labelDurability = value; a._labelBuyButton = buy; a._labelMoney = money; a.cost = 600; a._increase = 10; a._ButtonBuyRepair = repair; });
-		Shop<Health>("Health", 300, (h, s, value, buy) => { h._slider = s; h._labelHealth = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 300; h._increase = 10; });
-		Shop<Speed>("Speed", 100, (h, s, value, buy) => { h._slider = s; h._labelSpeed = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 100; h._increase = 2; });
-		Shop<Radarrange>("Radar Range", 700, (h, s, value, buy) => { h._slider = s; h._labelRadar = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 700; h._increase = 10; });
-		Shop<Gun_Range>("Gun Range", 500, (h, s, value, buy) => { h._slider = s; h._labelGunDisdance = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 500; h._increase = 20; });
-		Shop<Gun_weapon_Fire_Delay>("Fire Delay", 400, (h, s, value, buy) => { h._slider = s; h._labelweapon_Fire_Delay = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 400; h._increase = 0.01f; });
-		Shop<Gun_Ammo>("Gun Ammo", 200, (h, s, value, buy) => { h._labelGun_Ammo = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 200; h._increase = 100; });
-		Shop<Rocket_Ammo>("Rocket Ammo", 400, (h, s, value, buy) => { h._labelRocket_Ammo = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 400; h._increaseX8 = 8; });
+		Repair repair = Shop<Repair>("Repair", (r, s, value, buy) => { r._slider = s; r._labelCondition = value; r._labelBuyButton = buy; r._labelMoney = money; r.cost = 500; r._increase = 10; });
+		Shop<Armor>("Armor", (a, s, value, buy) => { a._slider = s; a._labelDurability = value; a._labelBuyButton = buy; a._labelMoney = money; a.cost = 600; a._increase = 10; a._ButtonBuyRepair = repair; });
+		Shop<Health>("Health", (h, s, value, buy) => { h._slider = s; h._labelHealth = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 300; h._increase = 10; });
+		Shop<Speed>("Speed", (h, s, value, buy) => { h._slider = s; h._labelSpeed = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 100; h._increase = 2; });
+		Shop<Radarrange>("Radar Range", (h, s, value, buy) => { h._slider = s; h._labelRadar = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 700; h._increase = 10; });
+		Shop<Gun_Range>("Gun Range", (h, s, value, buy) => { h._slider = s; h._labelGunDisdance = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 500; h._increase = 20; });
+		Shop<Gun_weapon_Fire_Delay>("Fire Delay", (h, s, value, buy) => { h._slider = s; h._labelweapon_Fire_Delay = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 400; h._increase = 0.01f; });
+		Shop<Gun_Ammo>("Gun Ammo", (h, s, value, buy) => { h._labelGun_Ammo = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 200; h._increase = 100; });
+		Shop<Rocket_Ammo>("Rocket Ammo", (h, s, value, buy) => { h._labelRocket_Ammo = value; h._labelBuyButton = buy; h._labelMoney = money; h.cost = 400; h._increaseX8 = 8; });
 	}
 
-	/// <summary>A shop entry: the button "Buy NAME" with its caption, a value label and a slider.</summary>
-	static T Shop<T>(string name, int cost, Action<T, UISlider, UILabel, UILabel> set) where T : Component, new()
+	/// <summary>A shop entry: the button "Buy NAME" with its caption, a value label and, for upgrades, a slider.</summary>
+	static T Shop<T>(string name, Action<T, UISlider, UILabel, UILabel> set) where T : Component, new()
 	{
 		UILabel caption = Label("Buy " + name);
-		UISlider slider = Make(name + " Slider").Add<UISlider>();
+		UISlider slider = name.EndsWith("Ammo") ? null : Make(name + " Slider").Add<UISlider>();
 		UILabel value = Label(name + " Value");
 		return caption.gameObject.Add<T>(c => set(c, slider, value, caption));
 	}
