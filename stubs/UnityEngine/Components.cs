@@ -31,7 +31,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		public readonly Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
+		readonly Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
 		public AnimationState this[string clipName] => clips.TryGetValue(clipName, out AnimationState s) ? s : clips[clipName] = new AnimationState();
 	}
 
