@@ -49,11 +49,12 @@ public static class Scenes
 		return StandIn.MakePrefab(go);
 	}
 
-	static UILabel Label(string name, string text = "") => Make(name).Add<UILabel>(l => l.text = text);
+	static UILabel Label(string name) => Make(name).Add<UILabel>();
 
+	/// <summary>A child with a sound, z ahead of its parent and facing as it does.</summary>
 	static GameObject Sounding(string name, GameObject parent, float z = 0)
 	{
-		GameObject go = Make(name, 0, 0, z, parent);
+		GameObject go = Make(name, parent: parent);
 		go.transform.localPosition = new Vector3(0, 0, z);
 		go.Add<AudioSource>();
 		return go;
