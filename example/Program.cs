@@ -29,8 +29,17 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>One input line; NAME may hold spaces: the words between the command and its last arguments.</summary>
+	/// <summary>One input line, then its frames; a scene it loads also runs its first frame.</summary>
 	public static bool Command(string line)
+	{
+		string scene = Application.loadedLevelName;
+		if (!Act(line)) return false;
+		if (Application.loadedLevelName != scene) StandIn.Frame();
+		return true;
+	}
+
+	/// <summary>NAME may hold spaces: the words between the command and its last arguments.</summary>
+	static bool Act(string line)
 	{
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return true;

@@ -117,6 +117,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in objects.ToList()) DestroyNow(go);
 			QuitRequested = false;
+			Drawn.Clear();
 			objects.Clear();
 			destroyAt.Clear();
 			coroutines.Clear();
