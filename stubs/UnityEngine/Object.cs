@@ -68,7 +68,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!f.IsPublic) continue;
 					object v = f.GetValue(from);
 					if (v is Object o && o != null && map.TryGetValue(o, out Object mapped)) v = mapped;
 					else if (v is IList list && f.FieldType.IsGenericType)
@@ -81,9 +81,6 @@ namespace UnityEngine
 				}
 		}
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
 
 	public class GameObject : Object
 	{
