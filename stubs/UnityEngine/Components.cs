@@ -52,8 +52,7 @@ namespace UnityEngine
 		public float fieldOfView = 60;
 
 		/// <summary>The enabled camera tagged MainCamera.</summary>
-		public static Camera main => StandIn.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
-			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+		public static Camera main => StandIn.ActiveComponents<Camera>().FirstOrDefault(c => c.tag == "MainCamera" && c.enabled);
 
 		/// <summary>Screen pixels from the bottom left; z is the depth in front of the camera.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 position)

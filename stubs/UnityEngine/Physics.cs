@@ -45,8 +45,7 @@ namespace UnityEngine
 	{
 		static HashSet<(SphereCollider, SphereCollider)> touching = new HashSet<(SphereCollider, SphereCollider)>();
 
-		static List<SphereCollider> Colliders() => StandIn.objects.Where(g => g.activeInHierarchy)
-			.SelectMany(g => g.components.OfType<SphereCollider>()).Where(c => c.enabled).ToList();
+		static List<SphereCollider> Colliders() => StandIn.ActiveComponents<SphereCollider>().Where(c => c.enabled).ToList();
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) =>
 			Raycast(origin, direction, out hitInfo, Mathf.Infinity);

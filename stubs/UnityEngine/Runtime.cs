@@ -131,8 +131,10 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
 
-		static List<MonoBehaviour> Behaviours() =>
-			objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>The components of type T on the scene's active objects, in creation order.</summary>
+		internal static IEnumerable<T> ActiveComponents<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>());
+
+		static List<MonoBehaviour> Behaviours() => ActiveComponents<MonoBehaviour>().ToList();
 
 		static void Each(string message)
 		{
