@@ -21,20 +21,18 @@ public static class Program
 		StandIn.Frame();
 		string line;
 		while (!StandIn.QuitRequested && (line = Console.ReadLine()) != null)
-		{
-			string scene = Application.loadedLevelName;
 			if (!Command(line)) break;
-			if (Application.loadedLevelName != scene) Console.WriteLine("scene " + Application.loadedLevelName);
-		}
 		return 0;
 	}
 
-	/// <summary>One input line, then its frames; a scene it loads also runs its first frame.</summary>
+	/// <summary>One input line, then its frames; a scene it loads, or reloads, also runs its first frame.</summary>
 	public static bool Command(string line)
 	{
-		string scene = Application.loadedLevelName;
+		int loads = StandIn.Loads;
 		if (!Act(line)) return false;
-		if (Application.loadedLevelName != scene) StandIn.Frame();
+		if (StandIn.Loads == loads) return true;
+		Console.WriteLine("scene " + Application.loadedLevelName);
+		StandIn.Frame();
 		return true;
 	}
 
@@ -50,7 +48,13 @@ public static class Program
 			case "quit": return false;
 			case "click": Find(Name(0))?.SendMessage("OnClick"); break;
 			case "slide": Widget<UISlider>(Name(1), s => s.sliderValue = F(^1)); break;
-			case "pick": Widget<UIPopupList>(Name(1), p => p.selection = w[^1]); break;
+			case "pick":
+				Widget<UIPopupList>(Name(1), p =>
+				{
+					if (p.items.Contains(w[^1])) p.selection = w[^1];
+					else Console.WriteLine("popup " + p.name + " has no item " + w[^1]);
+				});
+				break;
 			case "check": Widget<UICheckbox>(Name(1), c => c.isChecked = w[^1] == "on"); break;
 			case "tap": StandIn.Touch(F(1), F(2)); break;
 			case "hold": StandIn.Touch(F(1), F(2), F(3)); StandIn.Run(F(3)); return true;

@@ -39,11 +39,13 @@ public class MenuTests
 		Do("pick Language GERMAN");
 		Assert.Equal("GERMAN", PlayerPrefs.GetString("Sprache"));
 		Assert.Contains(Output, l => l.EndsWith("AdmobViewManager.hideAd()"));
-		Do("wait 0.1");
 		Assert.Equal("Hubschrauber-Missionen", Label("Title"));
 		Assert.Equal("Schwierigkeit", Label("Difficulty Label"));
 		Assert.Equal("Lautstärke 1.00", Label("Sound Label"));
 		Assert.Equal("Kauf für 600 $", Label("Buy Armor"));
+		Do("pick Language FRENCH");
+		Assert.Equal("GERMAN", PlayerPrefs.GetString("Sprache"));
+		Assert.Equal("Hubschrauber-Missionen", Label("Title"));
 	}
 
 	[Fact]

@@ -32,6 +32,8 @@ namespace UnityEngine
 		/// <summary>What the last frame's OnGUI calls drew, one line each.</summary>
 		public static readonly List<string> Drawn = new List<string>();
 		public static bool QuitRequested { get; internal set; }
+		/// <summary>How many scenes have loaded: a reload of the same scene counts too.</summary>
+		public static int Loads { get; private set; }
 		public static IReadOnlyList<GameObject> Objects => objects;
 
 		internal static void Print(string line) => Output(line);
@@ -122,6 +124,7 @@ namespace UnityEngine
 			destroyAt.Clear();
 			coroutines.Clear();
 			Application.loadedLevelName = name;
+			Loads++;
 			Application.loadedLevel = sceneOrder.IndexOf(name);
 			loading = true;
 			try { build(); }
