@@ -16,7 +16,9 @@ public static class Program
 		Scenes.Register();
 		StandIn.SaveFile(args.Length > 0 ? args[0] : "playerprefs.txt");
 		if (args.Length > 2 && args[2] == "Android") StandIn.Platform = RuntimePlatform.Android;
-		StandIn.LoadScene(args.Length > 1 ? args[1] : "Start");
+		// The game starts at its menu; the missions open as the player reaches them. Only the host's
+		// own networked scene, which no script of the game loads, is opened by name.
+		StandIn.LoadScene(args.Length > 1 && args[1] == "Multiplayer" ? "Multiplayer" : "Start");
 		Console.WriteLine("scene " + Application.loadedLevelName);
 		StandIn.Frame();
 		string line;

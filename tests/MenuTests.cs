@@ -54,7 +54,7 @@ public class MenuTests
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "int|Hard_win_failed|5");
 		Do("pick Difficulty [FF6633]Hard");
 		Assert.Equal("[FF6633]Hard", PlayerPrefs.GetString("Difficulty"));
-		Load("Scene02");
+		Load("Scene04");
 		Assert.Equal(1.3f, Mission_Diffculty.globalHard, 3);
 		Assert.Equal(2 / 1.3f, Get<Enemy_Gun>("Enemy Turret").weapon_Fire_Delay, 3);
 		Assert.Equal(3 / 1.3f, Get<Enemy_Rocket>("Enemy Launcher").targetselectdealy, 3);

@@ -49,7 +49,9 @@ public class MissionTests
 	[Fact]
 	public void J17_TargetingPicksTheNearestStepsWithTabAndDropsOutOfRange()
 	{
-		Open("Scene02", Saved());
+		Select_Player_Helecopter._isproversion = true;
+		try { Open("Start", Saved()); Do("click Mission 2"); }
+		finally { Select_Player_Helecopter._isproversion = false; }
 		Targetting targetting = Get<Targetting>("Bell UH-1");
 		Assert.Equal(2, Get<Radar>("Radar").mapScale);
 		Do("move Bell UH-1 41 20 100", "wait 1.1");
