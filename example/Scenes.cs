@@ -64,7 +64,8 @@ public static class Scenes
 	static GameObject[] Common(bool menu)
 	{
 		GameObject setup = Make("Setup");
-		Make("AdMob").Add<AdmobViewManager>();
+		// The ad object lives in Start alone; later scenes reach it through AdmobViewManager.Instance.
+		if (Application.loadedLevelName == "Start") Make("AdMob").Add<AdmobViewManager>();
 		Make("Ground", 0, -100000, 0).Body(100000);
 
 		GameObject miniCamera = Make("MiniCamera", 0, 40, 0);

@@ -23,6 +23,7 @@ public class MenuTests
 		Load("Scene01");
 		Assert.Equal(12, PlayerPrefs.GetInt("Points"));
 		Assert.Contains(Output, l => l.EndsWith("AdmobViewManager.hideAd()"));
+		Assert.DoesNotContain(Output, l => l.Contains("showAds") || l.Contains("showInterstitial"));
 
 		Load("Start");
 		GameObject setup = Find("Setup");
