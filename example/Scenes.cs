@@ -145,7 +145,7 @@ public static class Scenes
 		{
 			Rocket_prefab r = networked ? go.Add<MultiplayerRocket_prefap>() : go.Add<Rocket_prefab>();
 			r.moveSpeed = 80;
-			r.rotationSpeed = 5;
+			r.rotationSpeed = 50;
 			r.explosion_prefap = Prefab("Explosion", e => e.Add<AudioSource>());
 			r.smoke_prefap = Prefab("Smoke", e => e.Add<Renderer>());
 			go.Body(0.5f, true);
@@ -301,7 +301,7 @@ public static class Scenes
 			GameObject launcher = Enemy("Enemy Launcher", 80, 0, 80);
 			GameObject enemyRocket = Prefab("Enemy Rocket", go =>
 			{
-				go.Add<Enemy_Rocket_prefab>(r => { r.moveSpeed = 40; r.rotationSpeed = 3; r.explosion_prefap = explosion; });
+				go.Add<Enemy_Rocket_prefab>(r => { r.moveSpeed = 40; r.rotationSpeed = 40; r.explosion_prefap = explosion; });
 				go.Body(0.5f, true);
 				go.Add<Rigidbody>(b => b.isKinematic = true);
 				go.Add<TrailRenderer>(t => t.enabled = false);

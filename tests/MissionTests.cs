@@ -40,7 +40,7 @@ public class MissionTests
 		Assert.True(rocket.GetComponent<TrailRenderer>().enabled);
 		Do("wait 2");
 		Assert.True(rocket == null);
-		Assert.Equal(1, Count("Explosion(Clone)"));
+		Assert.True(Vector3.Distance(new Vector3(0, 0, 120), Find("Explosion(Clone)").transform.position) < 3);
 		Do("key L");
 		Assert.Equal(8, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Rocketclone")));
 		Assert.Equal(7, PlayerPrefs.GetInt("Rocket_Ammo_count"));
@@ -82,8 +82,8 @@ public class MissionTests
 	[Fact]
 	public void J19_EnemyLauncherFiresItsRocketsInTurnAndRestocks()
 	{
-		Open("Scene02", Saved());
-		Do("wait 3.1");
+		Open("Scene04", Saved());
+		Do("move Bell UH-1 60 20 60", "wait 3.1");
 		Assert.Contains(Output, l => l.StartsWith("Rocketclone") && l.EndsWith("sound plays"));
 		Assert.Equal(1, StandIn.Objects.Count(o => o.name.StartsWith("Rocketclone") && o.transform.parent == null));
 		Do("wait 1.1");
@@ -91,7 +91,7 @@ public class MissionTests
 		Assert.NotNull(launcher.FindChild("Rocketclone0"));
 		Assert.NotNull(launcher.FindChild("Rocketclone1"));
 		Do("wait 2");
-		Assert.True(Count("Explosion(Clone)") > 0);
+		Assert.True(Vector3.Distance(new Vector3(60, 20, 60), Find("Explosion(Clone)").transform.position) < 4);
 	}
 
 	[Fact]
