@@ -118,6 +118,8 @@ public static class Scenes
 		heli.Body(3);
 		heli.Add<Rigidbody>();
 		heli.Add<Player_AddExplosion>(p => p.playerName = name);
+		// The networked rocket's fire button lies on the gun's: added before the Gun, it takes the touch.
+		MultiplayerRocket networkRocket = networked ? heli.Add<MultiplayerRocket>() : null;
 		Make("Body", 0, 20, 0, heli).Add<neigung>();
 		GameObject turret = Make("Kanone", 0, 19, 2, heli);
 		GameObject emitter = Sounding("Gun Emitter", turret, 1);
@@ -165,13 +167,11 @@ public static class Scenes
 		if (networked)
 		{
 			heli.Add<NetworkView>();
-			heli.Add<MultiplayerRocket>(m =>
-			{
-				m.rocketFire = Art("RocketFire");
-				m.rocketLoad = Art("RocketLoad");
-				var s = racks.ConvertAll(r => r.GetComponent<MultiplayerSpawnRockets>());
-				(m.spawn01, m.spawn02, m.spawn03, m.spawn04, m.spawn05, m.spawn06, m.spawn07, m.spawn08) = (s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]);
-			});
+			MultiplayerRocket m = networkRocket;
+			m.rocketFire = Art("RocketFire");
+			m.rocketLoad = Art("RocketLoad");
+			var s = racks.ConvertAll(r => r.GetComponent<MultiplayerSpawnRockets>());
+			(m.spawn01, m.spawn02, m.spawn03, m.spawn04, m.spawn05, m.spawn06, m.spawn07, m.spawn08) = (s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]);
 		}
 		else
 			heli.Add<Rocket>(m =>

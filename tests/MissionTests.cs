@@ -193,7 +193,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J26_NetworkedHelicopterFiresItsOwnRocketsWithLeftControl()
+	public void J26_NetworkedHelicopterFiresItsOwnRocketsWithLeftControlAndTouch()
 	{
 		Open("Multiplayer", Saved());
 		Transform heli = Find("Network Helicopter").transform;
@@ -203,6 +203,10 @@ public class MissionTests
 		Assert.Equal(7, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Multiplayer_Rocketclone")));
 		Do("wait 2");
 		Assert.Equal(1, Count("Explosion(Clone)"));
+		StandIn.Platform = RuntimePlatform.Android;
+		try { Do("tap 610 280", "wait 0.1"); }
+		finally { StandIn.Platform = RuntimePlatform.LinuxPlayer; }
+		Assert.Equal(6, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Multiplayer_Rocketclone")));
 	}
 
 	[Fact]
