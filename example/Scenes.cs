@@ -319,7 +319,7 @@ public static class Scenes
 		if (number >= 3)
 		{
 			Make("info_engine").Add<Engine>(e => e.engine = 1);
-			mission.Add<destroyed_trucks>(d => { d._maxDestroyedTrucks = 2; d._pointsForRescuedTrucks = 500; d.minicam = miniCamera; });
+			mission.Add<destroyed_trucks>(d => { d._maxDestroyedTrucks = number == 4 ? 3 : 2; d._pointsForRescuedTrucks = 500; d.minicam = miniCamera; });
 			var route = new List<Transform>();
 			float[] xs = { 60, 60, -60, -60 };
 			float[] zs = { 60, 200, 200, 60 };

@@ -59,7 +59,7 @@ public class RuleTests
 	public void FailedMissionIsCountedOnceAndShown()
 	{
 		Open("Scene04", Saved());
-		destroyed_trucks.destroyedtrucks = 2;
+		destroyed_trucks.destroyedtrucks = 3;
 		Do("wait 1");
 		Assert.True(mission_finish.missionfailed);
 		Assert.Equal(1, PlayerPrefs.GetInt("GesamtMissionenfailed"));
@@ -76,9 +76,9 @@ public class RuleTests
 		Open("Scene04", Saved("string|Sprache|GERMAN"));
 		Do("wait 70");
 		Assert.True(mission_finish.missionfinish);
-		Assert.Equal(5000 + 4000 + 2 * 500, PlayerPrefs.GetInt("Points"));
-		Assert.Equal(4000 + 2 * 500, PlayerPrefs.GetInt("GesamtPoints"));
-		Assert.True(Shown("GLÜCKWUNSCH!") && Shown("GERETTET LKW 2 = 1000 $") && Shown("ZURÜCK"));
+		Assert.Equal(5000 + 4000 + 3 * 500, PlayerPrefs.GetInt("Points"));
+		Assert.Equal(4000 + 3 * 500, PlayerPrefs.GetInt("GesamtPoints"));
+		Assert.True(Shown("GLÜCKWUNSCH!") && Shown("GERETTET LKW 3 = 1500 $") && Shown("ZURÜCK"));
 	}
 
 	[Fact]
