@@ -25,8 +25,7 @@ static class Player
 		File.WriteAllLines(file, prefs.Select(p => p.Replace('|', '\t')));
 		StandIn.SaveFile(file);
 		Output.Clear();
-		StandIn.LoadScene("Start");
-		StandIn.Frame();
+		Load("Start");
 		if (scene != "Start") Load(scene);
 	}
 
