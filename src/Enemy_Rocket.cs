@@ -53,10 +53,12 @@ using System.Collections.Generic;
 		 
 		 
              AddAllPlayerRockets();
+			 // An empty rack launches nothing; the timer keeps running until a rocket is restocked.
+			 if(rockets.Count > 0){
 			 targetRocket();
-			 // Expects at least one rocket child; with none, rockets[0] throws.
 			 selectedRocket.audio.Play();
 			 targetselecttimer = 0;
+			 }
 		 
 		 }
 		 }

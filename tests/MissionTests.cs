@@ -92,6 +92,9 @@ public class MissionTests
 		Assert.NotNull(launcher.FindChild("Rocketclone1"));
 		Do("wait 2");
 		Assert.True(Vector3.Distance(new Vector3(60, 20, 60), Find("Explosion(Clone)").transform.position) < 4);
+		foreach (string slot in new[] { "Rocket Slot 0", "Rocket Slot 1" }) Get<SpawnEnemyRockets>(slot).reloadRocketTime = 100;
+		Do("wait 10");
+		Assert.DoesNotContain(Output, l => l.Contains("Exception"));
 	}
 
 	[Fact]
