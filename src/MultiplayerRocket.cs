@@ -55,8 +55,10 @@ public class MultiplayerRocket : MonoBehaviour {
 				rockets = new List<Transform>();
 				
 				AddAllPlayerRockets();
+				if(rockets.Count > 0){
 				targetRocket();
 				selectedRocket.audio.Play();
+				}
 			}
 		}
 		}
@@ -95,8 +97,7 @@ public class MultiplayerRocket : MonoBehaviour {
 		if(selectedRocket == null)
 		{
 			SortTargetsByDistance();
-			// Nearest rocket starts the cycle; rockets[0] throws if no child matches the clone
-			// names, e.g. before any respawn has run.
+			// Nearest rocket starts the cycle; the callers fire only when a rocket is docked.
 			selectedRocket = rockets[0];
 		}
 		else
@@ -130,17 +131,18 @@ public class MultiplayerRocket : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			// The on-screen fire button skips the target and range checks of Update, so target
-			// must already be set here.
-			if(GUI.Button (new Rect(Screen.width-190, Screen.height/3+120,180,80), rocketFire))
+			// The on-screen fire button needs a target, but skips the range check of Update.
+			if(GUI.Button (new Rect(Screen.width-190, Screen.height/3+120,180,80), rocketFire) && target != null)
 			{
 				myTransform = transform;
 				
 				rockets = new List<Transform>();
 				
 				AddAllPlayerRockets();
+				if(rockets.Count > 0){
 				targetRocket();
 				selectedRocket.audio.Play();
+				}
 			}
 			if(GUI.Button(new Rect (Screen.width-190, Screen.height/3+10, 180, 80), rocketLoad))
 			{

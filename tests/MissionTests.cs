@@ -207,9 +207,14 @@ public class MissionTests
 		Do("wait 2");
 		Assert.Equal(1, Count("Explosion(Clone)"));
 		StandIn.Platform = RuntimePlatform.Android;
-		try { Do("tap 610 280", "wait 0.1"); }
+		try
+		{
+			Do("tap 610 280", "wait 0.1");
+			Assert.Equal(6, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Multiplayer_Rocketclone")));
+			Do(Enumerable.Repeat("tap 610 280", 7).ToArray());
+		}
 		finally { StandIn.Platform = RuntimePlatform.LinuxPlayer; }
-		Assert.Equal(6, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Multiplayer_Rocketclone")));
+		Assert.DoesNotContain(Output, l => l.Contains("Exception"));
 	}
 
 	[Fact]
