@@ -206,7 +206,7 @@ public class Rocket : MonoBehaviour {
 		//this for is mobile phone
 		if (Application.platform == RuntimePlatform.Android && Application.loadedLevelName != "Start")
 		{
-			if(GUI.Button(new Rect(Screen.width - 190, Screen.height / 3 + 10, 180, 80), rocketFire))
+			if(GUI.Button(new Rect(Screen.width - 190, Screen.height / 3 + 10, 180, 80), rocketFire) && target != null)
 			{
 				Fire();			
 			}

@@ -34,6 +34,10 @@ public class MissionTests
 		Open("Scene01", Saved());
 		Transform heli = Find("Bell UH-1").transform;
 		Assert.Equal(8, heli.GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Rocketclone")));
+		StandIn.Platform = RuntimePlatform.Android;
+		try { Do("tap 610 170"); }
+		finally { StandIn.Platform = RuntimePlatform.LinuxPlayer; }
+		Assert.DoesNotContain(Output, l => l.Contains("Exception"));
 		Do("move Bell UH-1 0 20 80", "wait 1.5", "key LeftAlt");
 		GameObject rocket = StandIn.Objects.Single(o => o.name.StartsWith("Rocketclone") && o.transform.parent == null);
 		Assert.Equal(15, PlayerPrefs.GetInt("Rocket_Ammo"));
