@@ -174,7 +174,8 @@ public class Targetting : MonoBehaviour {
 						
 							Vector3 curEulerz = transform.localEulerAngles;
 							
-							if(turretHead.localEulerAngles.y >= 110){
+							// Held at the nearer edge: below 180 the yaw came over 110.
+							if(turretHead.localEulerAngles.y < 180){
 								curEulerz.y = 109.9f;
 								turretHead.transform.localEulerAngles = curEulerz;
 							}else{
@@ -198,7 +199,7 @@ public class Targetting : MonoBehaviour {
 						
 							Vector3 curEulerz = transform.localEulerAngles;
 							
-							if(turretHead.localEulerAngles.y >= 10){
+							if(turretHead.localEulerAngles.y < 90){
 								curEulerz.y = 9.9f;
 								turretHead.transform.localEulerAngles = curEulerz;
 							}else{
@@ -225,7 +226,7 @@ public class Targetting : MonoBehaviour {
 						
 							Vector3 curEulerz = transform.localEulerAngles;
 							
-							if(turretHead2.localEulerAngles.y >= 170){
+							if(turretHead2.localEulerAngles.y >= 260){
 								curEulerz.y = 350.1f;
 								turretHead2.transform.localEulerAngles = curEulerz;
 							}else{

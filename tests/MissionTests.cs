@@ -69,6 +69,8 @@ public class MissionTests
 		Do("move Bell UH-1 0 20 -100", "wait 0.1");
 		Assert.Null(targetting.curTarget);
 		Assert.False(Get<Camera>("MiniCamera").enabled);
+		Do("move Bell UH-1 20 20 150", "wait 3");
+		Assert.Equal(250.1f, Find("Kanone").transform.localEulerAngles.y, 1);
 	}
 
 	[Fact]
