@@ -45,8 +45,9 @@ public class destroyed_trucks : MonoBehaviour {
 
 	void Update () {
 		
-		// A limit of 3 fails on the third truck. A limit of 0 fails straight away.
-		if(destroyedtrucks >= _maxDestroyedTrucks && Application.loadedLevelName == "Scene04"){
+		// A limit of 3 fails on the third truck. A limit of 0 fails straight away. A won mission
+		// no longer fails.
+		if(!mission_finish.missionfinish && destroyedtrucks >= _maxDestroyedTrucks && Application.loadedLevelName == "Scene04"){
 			mission_finish.missionfailed = true;
 		}
 	}

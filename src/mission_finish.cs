@@ -129,7 +129,8 @@ public class mission_finish : MonoBehaviour {
             GesamtBisher();
         }
 
-        if (!missionfinish && missionfinish_tmp && Application.loadedLevelName == "Scene04")
+        // A failed Scene04 (its truck limit reached) is not won afterwards.
+        if (!missionfinish && !missionfailed && missionfinish_tmp && Application.loadedLevelName == "Scene04")
         {
 			// Each undestroyed truck adds pointsForRescuedTrucks. Example: max 5, destroyed 2, 100
 			// per truck gives 300 on top of MissionPoints.

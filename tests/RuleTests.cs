@@ -65,6 +65,9 @@ public class RuleTests
 		Assert.Equal(1, PlayerPrefs.GetInt("GesamtMissionenfailed"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("Normal_win_failed"));
 		Assert.True(Shown("MISSION FAILED!") && Shown("MISSION BONUS 0 $"));
+		Do("wait 70");
+		Assert.False(mission_finish.missionfinish);
+		Assert.Equal(5000, PlayerPrefs.GetInt("Points"));
 		Do("tap 350 330");
 		Assert.Equal("Start", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("GesamtMissionenfailed"));
@@ -79,6 +82,10 @@ public class RuleTests
 		Assert.Equal(5000 + 4000 + 3 * 500, PlayerPrefs.GetInt("Points"));
 		Assert.Equal(4000 + 3 * 500, PlayerPrefs.GetInt("GesamtPoints"));
 		Assert.True(Shown("GLÜCKWUNSCH!") && Shown("GERETTET LKW 3 = 1500 $") && Shown("ZURÜCK"));
+		destroyed_trucks.destroyedtrucks = 3;
+		Do("wait 1");
+		Assert.False(mission_finish.missionfailed);
+		Assert.Equal(0, PlayerPrefs.GetInt("GesamtMissionenfailed"));
 	}
 
 	[Fact]
