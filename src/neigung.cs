@@ -47,9 +47,8 @@ public class neigung : MonoBehaviour {
 		if (distanceToGround > 3) {
 			if (Input.GetAxis("Vertical") != 0){
 				
-					// The target angle scales with the frame time: full stick at 60 fps gives
-					// about 8.3 degrees.
-					rota.x = Input.GetAxis("Vertical") * Time.deltaTime * 500.0f;
+					// Full stick aims at 10 degrees, whatever the frame rate.
+					rota.x = Input.GetAxis("Vertical") * 10.0f;
 					rota.x = Mathf.SmoothDampAngle(transform.localEulerAngles.x, rota.x, ref myVelocity, smoothTime);
 	              	transform.localEulerAngles = rota;
 
@@ -63,10 +62,10 @@ public class neigung : MonoBehaviour {
 			
 			//Apply pitch
 			if(Input.acceleration.y != 0){
-				// Tilt is relative to the saved neutral. A reading of -0.4 against -0.6 at 60 fps
-				// gives about 3.3 degrees. Any non-zero reading overrides the stick result, and
-				// all three smoothing calls share myVelocity.
-				rota.x = (Input.acceleration.y - Accneigung) * Time.deltaTime * 1000.0f;
+				// Tilt is relative to the saved neutral. A reading of -0.4 against -0.6 aims at 4
+				// degrees. Any non-zero reading overrides the stick result, and all three
+				// smoothing calls share myVelocity.
+				rota.x = (Input.acceleration.y - Accneigung) * 20.0f;
 				rota.x = Mathf.SmoothDampAngle(transform.localEulerAngles.x, rota.x, ref myVelocity, smoothTime);
                 transform.localEulerAngles = rota;
 			}
