@@ -12,13 +12,13 @@ public class CamRotate : MonoBehaviour {
 	
 	void Start(){
 	
-		// A missing key reads as 0, which passes the check.
+		// Select_Player_Helecopter's first start has stored a volume of 1 before this runs.
 		if (PlayerPrefs.GetFloat ("SOUND VOLUME") >= 0 ) {
 			AudioListener.volume =  (PlayerPrefs.GetFloat ("SOUND VOLUME"));
 		}
 	
 		
-		if (PlayerPrefs.GetInt ("QUALITYLEVEL") >= 0 ) {
+		if (PlayerPrefs.HasKey ("QUALITYLEVEL")) {
 			QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("QUALITYLEVEL"), true);
 		}
 		

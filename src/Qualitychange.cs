@@ -8,8 +8,8 @@ public class Qualitychange : MonoBehaviour {
 	void Start () {
 		_sliderQuality = gameObject.GetComponent<UISlider>();
 
-		// A missing key reads 0, so this always applies at least level 0.
-		if(PlayerPrefs.GetInt("QUALITYLEVEL") >= 0){
+		// Only a saved level is applied; without one the engine's level stays.
+		if(PlayerPrefs.HasKey("QUALITYLEVEL")){
 			QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("QUALITYLEVEL"));
 		}
 

@@ -109,7 +109,7 @@ public class RuleTests
 	public void QualitySliderStepsMapToTheSixLevelsAndBack()
 	{
 		string[] names = { "Fastest Graphic", "Fast Graphic", "Simple Graphic", "Good Graphic", "Beautiful Graphic", "Fantastic Graphic" };
-		Open("Start", Saved());
+		Open("Start", Saved("int|QUALITYLEVEL|0"));
 		for (int level = 5; level >= 0; level--)
 		{
 			Do("slide Quality Slider " + (level / 5f).ToString(System.Globalization.CultureInfo.InvariantCulture));
