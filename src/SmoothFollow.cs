@@ -37,9 +37,9 @@ public class SmoothFollow : MonoBehaviour {
 	
 	void Start(){
 
-		// pixelRect counts from the bottom-left, so Screen.height - 150 puts the 200x150 view at
-		// the top-left corner.
-		OrthoCamera.pixelRect = new Rect (0, Screen.height-150, 200, 150);
+		// pixelRect counts from the bottom-left, so Screen.height - MiniCameraHeight puts the view
+		// at the top-left corner.
+		OrthoCamera.pixelRect = new Rect (0, Screen.height-MiniCameraHeight, MiniCameraWidth, MiniCameraHeight);
 	}
 
 	

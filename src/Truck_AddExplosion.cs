@@ -96,7 +96,7 @@ public class Truck_AddExplosion : MonoBehaviour {
 		
 			// GUI y runs down from the top and screen y runs up from the bottom, hence
 			// Screen.height minus y.
-			m_crosshairRect = new Rect(screenPosition.x-m_crosshairTexture.width/2, Screen.height - screenPosition.y-m_crosshairTexture.width/2, m_crosshairTexture.width, m_crosshairTexture.height);
+			m_crosshairRect = new Rect(screenPosition.x-m_crosshairTexture.width/2, Screen.height - screenPosition.y-m_crosshairTexture.height/2, m_crosshairTexture.width, m_crosshairTexture.height);
 			GUI.DrawTexture (m_crosshairRect, m_crosshairTexture);
 			
 			GUI.skin = mySkin;
