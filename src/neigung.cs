@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Tilts this child of the helicopter from stick and device tilt, but only more than 3 units above
-/// ground.
+/// ground; lower, it returns to level.
 /// </summary>
 public class neigung : MonoBehaviour {
 
@@ -44,8 +44,8 @@ public class neigung : MonoBehaviour {
 			
 		Vector3 rota = transform.localEulerAngles;
 		
-		if (distanceToGround > 3) {
-			if (Input.GetAxis("Vertical") != 0){
+		if (distanceToGround > 3 || rota.x != 0) {
+			if (distanceToGround > 3 && Input.GetAxis("Vertical") != 0){
 				
 					// Full stick aims at 10 degrees, whatever the frame rate.
 					rota.x = Input.GetAxis("Vertical") * 10.0f;
@@ -61,7 +61,7 @@ public class neigung : MonoBehaviour {
 			
 			
 			//Apply pitch
-			if(Input.acceleration.y != 0){
+			if(distanceToGround > 3 && Input.acceleration.y != 0){
 				// Tilt is relative to the saved neutral. A reading of -0.4 against -0.6 aims at 4
 				// degrees. Any non-zero reading overrides the stick result, and all three
 				// smoothing calls share myVelocity.

@@ -135,8 +135,8 @@ public class MenuTests
 		Do("axis Vertical 1", "wait 0.5");
 		float pitched = Find("Body").transform.localEulerAngles.x;
 		Assert.InRange(pitched, 1, 20);
-		Do("move Bell UH-1 0 2 0", "wait 0.5", "axis Vertical 0");
-		Assert.Equal(pitched, Find("Body").transform.localEulerAngles.x, 3);
+		Do("move Bell UH-1 0 2 0", "wait 3");
+		Assert.Equal(0, Find("Body").transform.localEulerAngles.x, 1);
 	}
 
 	[Fact]
