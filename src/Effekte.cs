@@ -8,7 +8,7 @@ public class Effekte : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		_check = GetComponent<UICheckbox>() as UICheckbox;
+		_check = GetComponent<UICheckbox>();
 
 		if(PlayerPrefs.GetInt("Effects") == 1){
 			// startsChecked is only used at checkbox start-up, which is why this runs in Awake.

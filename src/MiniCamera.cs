@@ -9,7 +9,7 @@ public class MiniCamera : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Awake so startsChecked is set before the checkbox reads it.
-		_check = GetComponent<UICheckbox>() as UICheckbox;
+		_check = GetComponent<UICheckbox>();
 
 		if(PlayerPrefs.GetInt("MiniCam") == 1){
 			_check.startsChecked = true;
