@@ -122,13 +122,11 @@ public class Gun : MonoBehaviour {
             // "Rocketclone"; misses cost nothing.
             if (PlayerPrefs.GetInt("Gun_Ammo") > 0)
             {
-				string hnom = hit.transform.gameObject.ToString();
-				int indexnom = hnom.IndexOf("Enemy");
+				string hitName = hit.transform.gameObject.ToString();
+				int indexEnemy = hitName.IndexOf("Enemy");
+				int indexRocket = hitName.IndexOf("Rocketclone");
 
-				string hnom1 = hit.transform.gameObject.ToString();
-				int indexnom1 = hnom1.IndexOf("Rocketclone");
-
-				if(indexnom == 0 || indexnom1 == 0)
+				if(indexEnemy == 0 || indexRocket == 0)
 				{
 					if (effects == 1)
 					{
@@ -152,13 +150,11 @@ public class Gun : MonoBehaviour {
 			{
             	if (PlayerPrefs.GetInt("Gun_Ammo") > 0)
             	{
-					string hnom = hit2.transform.gameObject.ToString();
-					int indexnom = hnom.IndexOf("Enemy");
+					string hitName = hit2.transform.gameObject.ToString();
+					int indexEnemy = hitName.IndexOf("Enemy");
+					int indexRocket = hitName.IndexOf("Rocketclone");
 
-					string hnom1 = hit2.transform.gameObject.ToString();
-					int indexnom1 = hnom1.IndexOf("Rocketclone");
-
-					if(indexnom == 0 || indexnom1 == 0)
+					if(indexEnemy == 0 || indexRocket == 0)
 					{
 						if (effects == 1)
 						{
@@ -181,13 +177,11 @@ public class Gun : MonoBehaviour {
 			{
             	if (PlayerPrefs.GetInt("Gun_Ammo") > 0)
             	{
-					string hnom = hit3.transform.gameObject.ToString();
-					int indexnom = hnom.IndexOf("Enemy");
+					string hitName = hit3.transform.gameObject.ToString();
+					int indexEnemy = hitName.IndexOf("Enemy");
+					int indexRocket = hitName.IndexOf("Rocketclone");
 
-					string hnom1 = hit3.transform.gameObject.ToString();
-					int indexnom1 = hnom1.IndexOf("Rocketclone");
-
-					if(indexnom == 0 || indexnom1 == 0)
+					if(indexEnemy == 0 || indexRocket == 0)
 					{
 						if (effects == 1)
 						{
