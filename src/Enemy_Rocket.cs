@@ -75,20 +75,20 @@ using System.Collections.Generic;
             // the child count minus 1.
             var targetObjects = GetComponentsInChildren<Transform>();
 
-            foreach (var enemy in targetObjects)
+            foreach (var child in targetObjects)
             {   
 			
 			 for (int i =0; i < targetObjects.Length; i++){
 			   // The inner loop adds a child at most once, since a name can equal only one index.
-			   if(enemy.name == "Rocketclone" + i){
-                    AddTarget(enemy.transform);
+			   if(child.name == "Rocketclone" + i){
+                    AddTarget(child.transform);
                 }
 			 }
             }
         }
-        public void AddTarget(Transform enemy)
+        public void AddTarget(Transform rocket)
         {
-            rockets.Add(enemy);
+            rockets.Add(rocket);
         }
  
         private void SortTargetsByDistance()

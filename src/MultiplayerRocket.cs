@@ -66,10 +66,10 @@ public class MultiplayerRocket : MonoBehaviour {
 
 	public void AddAllPlayerRockets()
 	{
-		Transform[] rc = GetComponentsInChildren<Transform>();
-		foreach(Transform t in rc)
+		Transform[] children = GetComponentsInChildren<Transform>();
+		foreach(Transform t in children)
 		{
-			for(int i = 0 ; i < rc.Length ; i++)
+			for(int i = 0 ; i < children.Length ; i++)
 			{
 				// Only children named "Multiplayer_Rocketclone" plus a number below the child
 				// count are taken; e.g. with 20 children, suffixes 0 to 19 match.
@@ -79,9 +79,9 @@ public class MultiplayerRocket : MonoBehaviour {
 		}
 	}
 	
-	public void AddTarget(Transform enemy)
+	public void AddTarget(Transform rocket)
 	{
-		rockets.Add(enemy);
+		rockets.Add(rocket);
 	}
 	
 	private void SortTargetsByDistance()
@@ -120,9 +120,9 @@ public class MultiplayerRocket : MonoBehaviour {
 	private void SelectTarget()
 	{
 		//Set the target for our selected rocket
-		MultiplayerRocket_prefap rm = selectedRocket.GetComponent<MultiplayerRocket_prefap>();
-		rm.target = target.transform;//Set the target of selected rocket
-		rm.myTransform = myTransform.transform;//Set the Transform for the player,since we called it
+		MultiplayerRocket_prefap rocketprefab = selectedRocket.GetComponent<MultiplayerRocket_prefap>();
+		rocketprefab.target = target.transform;//Set the target of selected rocket
+		rocketprefab.myTransform = myTransform.transform;//Set the Transform for the player,since we called it
 	}
 	
 

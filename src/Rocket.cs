@@ -112,9 +112,9 @@ public class Rocket : MonoBehaviour {
 		}
 	}
 
-	public void AddTarget(Transform enemy)
+	public void AddTarget(Transform rocket)
 	{
-		rockets.Add(enemy);
+		rockets.Add(rocket);
 	}
 
 	private void SortTargetsByDistance()

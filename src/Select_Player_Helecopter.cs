@@ -61,7 +61,7 @@ public class Select_Player_Helecopter : MonoBehaviour {
 		SmoothFollow smoothFollow = MainCamera.GetComponent<SmoothFollow>();
 		
 		GameObject radarobj = GameObject.Find("Radar");
-		Radar drahdar = radarobj.GetComponent<Radar>();
+		Radar radar = radarobj.GetComponent<Radar>();
 		
 		GameObject barriereobj = GameObject.Find("barriere");
 		barriere mybarriere = barriereobj.GetComponent<barriere>();
@@ -72,7 +72,7 @@ public class Select_Player_Helecopter : MonoBehaviour {
 			Helicopter_1.SetActive(true);
 			
 			smoothFollow.target = Helicopter_1.transform;
-			drahdar.centerObject = Helicopter_1.transform;
+			radar.centerObject = Helicopter_1.transform;
 			mybarriere.target = Helicopter_1;
 		}
 		
@@ -80,7 +80,7 @@ public class Select_Player_Helecopter : MonoBehaviour {
 			Helicopter_2.SetActive(true);
 			
 			smoothFollow.target = Helicopter_2.transform;
-			drahdar.centerObject = Helicopter_2.transform;
+			radar.centerObject = Helicopter_2.transform;
 			mybarriere.target = Helicopter_2;
 		}
 		
@@ -88,7 +88,7 @@ public class Select_Player_Helecopter : MonoBehaviour {
 			Helicopter_3.SetActive(true);
 			
 			smoothFollow.target = Helicopter_3.transform;
-			drahdar.centerObject = Helicopter_3.transform;
+			radar.centerObject = Helicopter_3.transform;
 			mybarriere.target = Helicopter_3;
 		}
 		
@@ -96,7 +96,7 @@ public class Select_Player_Helecopter : MonoBehaviour {
 			Helicopter_4.SetActive(true);
 			
 			smoothFollow.target = Helicopter_4.transform;
-			drahdar.centerObject = Helicopter_4.transform;
+			radar.centerObject = Helicopter_4.transform;
 			mybarriere.target = Helicopter_4;
 		}
 		

@@ -75,13 +75,13 @@ public class SmoothFollow : MonoBehaviour {
 			// Set the position of the camera on the x-z plane to:
 			// distance meters behind the target
 
-			Vector3 show = target.position;
+			Vector3 newPosition = target.position;
 			// Places the camera distance units behind the damped heading. The height is then
 			// replaced with the damped value.
-			show -= currentRotation * Vector3.forward * distance;
+			newPosition -= currentRotation * Vector3.forward * distance;
 			
-			show.y = currentHeight;
-			transform.position = show;
+			newPosition.y = currentHeight;
+			transform.position = newPosition;
 		
 
 

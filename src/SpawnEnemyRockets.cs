@@ -9,7 +9,7 @@ public class SpawnEnemyRockets : MonoBehaviour {
 	private GameObject rocket;
 	public string rocketNr;
 	public float reloadRocketTime = 1f;
-	private float targetselecttimer;
+	private float reloadRocketTimer;
 	
 
 
@@ -24,12 +24,12 @@ public class SpawnEnemyRockets : MonoBehaviour {
 		 CodeProfiler.Begin("SpawnEnemyRockets:FixedUpdate");
 		}
 	
-	if(targetselecttimer >= reloadRocketTime){
+	if(reloadRocketTimer >= reloadRocketTime){
 		 respawn_rocket();
-		 targetselecttimer = 0;
+		 reloadRocketTimer = 0;
 		}
 		
-		targetselecttimer += Time.deltaTime;
+		reloadRocketTimer += Time.deltaTime;
 		
 		if(Activity.z_profiler){
 			CodeProfiler.End("SpawnEnemyRockets:FixedUpdate");
@@ -40,8 +40,8 @@ public class SpawnEnemyRockets : MonoBehaviour {
 	void respawn_rocket(){
 		// A new rocket is created only when the slot name is free; a launched rocket frees it by
 		// unparenting.
-		var haupt = parentObject.transform.FindChild("Rocketclone"+rocketNr);
-			if(haupt == null){
+		var rocketclone = parentObject.transform.FindChild("Rocketclone"+rocketNr);
+			if(rocketclone == null){
 			rocket = Instantiate(rocket_prefab,transform.position,transform.rotation) as GameObject;
 			rocket.name = "Rocketclone"+rocketNr;
 			rocket.transform.parent = parentObject.transform;

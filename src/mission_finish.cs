@@ -43,10 +43,10 @@ public class mission_finish : MonoBehaviour {
 	/// at once if the static counter is also 0.
 	/// </summary>
 	void Start () {
-        rescue_people recusepeople = GetComponent<rescue_people>();
-        if (recusepeople)
+        rescue_people rescuepeople = GetComponent<rescue_people>();
+        if (rescuepeople)
         {
-            maxrescue_people = recusepeople._maxRescuedPeople;
+            maxrescue_people = rescuepeople._maxRescuedPeople;
         }
         destroyed_trucks destroyedtrucks = GetComponent<destroyed_trucks>();
         if (destroyedtrucks)
