@@ -93,8 +93,8 @@ public static class Scenes
 		fps.Add<GUIText>();
 		fps.Add<FPS>();
 
-		GameObject[] helicopters = new GameObject[4];
-		for (int i = 0; i < 4; i++) helicopters[i] = Helicopter(Helicopters[i], miniCamera, false);
+		GameObject[] helicopters = new GameObject[Helicopters.Length];
+		for (int i = 0; i < Helicopters.Length; i++) helicopters[i] = Helicopter(Helicopters[i], miniCamera, false);
 		setup.Add<Select_Player_Helecopter>(s =>
 		{
 			s._moneyBeiErststart = 5000;
@@ -160,18 +160,19 @@ public static class Scenes
 		for (int i = 0; i < 8; i++)
 		{
 			GameObject rack = Make("Rocket Rack " + i, i % 2 == 0 ? -2 : 2, 19, i / 2 - 1.5f, heli);
-			if (networked) rack.Add<MultiplayerSpawnRockets>(s => { s.rocket_prefab = rocket; s.parentObject = heli; s.rocketNr = rack.name.Substring(12); });
-			else rack.Add<SpawnRockets>(s => { s.rocket_prefab = rocket; s.parentObject = heli; s.rocketNr = rack.name.Substring(12); });
+			string nr = i.ToString();
+			if (networked) rack.Add<MultiplayerSpawnRockets>(s => { s.rocket_prefab = rocket; s.parentObject = heli; s.rocketNr = nr; });
+			else rack.Add<SpawnRockets>(s => { s.rocket_prefab = rocket; s.parentObject = heli; s.rocketNr = nr; });
 			racks.Add(rack);
 		}
 		if (networked)
 		{
 			heli.Add<NetworkView>();
-			MultiplayerRocket m = networkRocket;
-			m.rocketFire = Art("RocketFire");
-			m.rocketLoad = Art("RocketLoad");
+			networkRocket.rocketFire = Art("RocketFire");
+			networkRocket.rocketLoad = Art("RocketLoad");
 			var s = racks.ConvertAll(r => r.GetComponent<MultiplayerSpawnRockets>());
-			(m.spawn01, m.spawn02, m.spawn03, m.spawn04, m.spawn05, m.spawn06, m.spawn07, m.spawn08) = (s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]);
+			(networkRocket.spawn01, networkRocket.spawn02, networkRocket.spawn03, networkRocket.spawn04, networkRocket.spawn05, networkRocket.spawn06, networkRocket.spawn07, networkRocket.spawn08)
+				= (s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]);
 		}
 		else
 			heli.Add<Rocket>(m =>
@@ -216,7 +217,7 @@ public static class Scenes
 		heliname.gameObject.Add<Heliname>(h => h._sliderLabel = heliname);
 
 		string[] missions = { "Scene01", "Scene02", "Scene03", "Scene04" };
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < missions.Length; i++)
 		{
 			UILabel caption = Label("Mission " + (i + 1));
 			string scene = missions[i];
