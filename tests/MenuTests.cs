@@ -3,11 +3,11 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-/// <summary>The menu's jobs, J1 to J14, one test each.</summary>
+/// <summary>The menu's jobs, one test each.</summary>
 public class MenuTests
 {
 	[Fact]
-	public void J1_FirstStartWritesDefaultsOnceShowsHelicopterAndAdAndResetClearsMarker()
+	public void FirstStartWritesDefaultsOnceShowsHelicopterAndAdAndResetClearsMarker()
 	{
 		Open("Start");
 		Assert.Equal(5000, PlayerPrefs.GetInt("Points"));
@@ -33,7 +33,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_LanguageIsSavedHidesTheAdAndReloadsInThatLanguage()
+	public void LanguageIsSavedHidesTheAdAndReloadsInThatLanguage()
 	{
 		Open("Start");
 		Output.Clear();
@@ -50,7 +50,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_DifficultyIsSavedAndItsBalanceShortensEnemyDelays()
+	public void DifficultyIsSavedAndItsBalanceShortensEnemyDelays()
 	{
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "int|Hard_win_failed|5");
 		Do("pick Difficulty [FF6633]Hard");
@@ -62,7 +62,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_SoundSliderAppliesSavesAndLabelsAndTheMenuCameraAppliesSavedSettings()
+	public void SoundSliderAppliesSavesAndLabelsAndTheMenuCameraAppliesSavedSettings()
 	{
 		Open("Start", "float|SOUND VOLUME|0.3", "int|QUALITYLEVEL|2", "int|firststart|1", "string|Sprache|ENGLISH");
 		Assert.Equal(0.3f, AudioListener.volume);
@@ -74,7 +74,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_QualitySliderSetsSavesAndLabelsTheLevel()
+	public void QualitySliderSetsSavesAndLabelsTheLevel()
 	{
 		Open("Start");
 		Do("slide Quality Slider 0.4");
@@ -84,7 +84,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_EffectsSwitchIsSavedAndRenderersAndMuzzleFlashFollowIt()
+	public void EffectsSwitchIsSavedAndRenderersAndMuzzleFlashFollowIt()
 	{
 		Open("Start");
 		Do("check Effects off");
@@ -103,7 +103,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7_MiniCameraSwitchIsSavedAndItsButtonsToggleItAndTheSound()
+	public void MiniCameraSwitchIsSavedAndItsButtonsToggleItAndTheSound()
 	{
 		Open("Start");
 		Do("check Mini Camera Checkbox off");
@@ -121,7 +121,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J8_TiltIsShownCalibratedAndPitchesTheBodyAboveGround()
+	public void TiltIsShownCalibratedAndPitchesTheBodyAboveGround()
 	{
 		Open("Start");
 		Do("tilt -0.4", "wait 0.1");
@@ -140,7 +140,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J9_StatisticsShowTotalsRatingEventAndAnalyticsScreen()
+	public void StatisticsShowTotalsRatingEventAndAnalyticsScreen()
 	{
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "int|GesamtPoints|50000", "int|GesamtMissionenWin|3", "int|GesamtMissionenfailed|1", "int|GesamtDestroyEnemy|7");
 		Assert.Equal("[FFFF00]Your successes to date!\n\nSuccessful missions: 3 / 1\nDestroyed Enemy: 7\nrevenue: 50000 $[-]", Label("Statistics"));
@@ -149,7 +149,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J10_MissionsAreBoughtPlayedOrLockedAndPlayExitRateWork()
+	public void MissionsAreBoughtPlayedOrLockedAndPlayExitRateWork()
 	{
 		Open("Start");
 		Assert.Equal("Only Proversion", Label("Mission 2"));
@@ -169,7 +169,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J11_MoneyAndHelicopterNameFollowTheSaveData()
+	public void MoneyAndHelicopterNameFollowTheSaveData()
 	{
 		Open("Start");
 		PlayerPrefs.SetInt("Points", 77);
@@ -180,7 +180,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J12_EachUpgradeStepIsChargedCountedAndShown()
+	public void EachUpgradeStepIsChargedCountedAndShown()
 	{
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "string|playerName|Bell UH-1", "int|Points|10000",
 			"float|PlayerMaxConditionBell UH-1|100", "float|PlayerConditionDemageBell UH-1|30", "float|Defaultweapon_Fire_DelayBell UH-1|0.5");
@@ -203,7 +203,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J12_ArmourPassesItsGainToTheRepairEntry()
+	public void ArmourPassesItsGainToTheRepairEntry()
 	{
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "string|playerName|Bell UH-1", "int|Points|1000",
 			"float|PlayerMaxConditionBell UH-1|100", "float|PlayerConditionDemageBell UH-1|30");
@@ -212,7 +212,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J13_RepairTakesOffOneStepForItsPriceAndShowsWhole()
+	public void RepairTakesOffOneStepForItsPriceAndShowsWhole()
 	{
 		Open("Start", "int|firststart|1", "string|Sprache|ENGLISH", "string|playerName|Bell UH-1", "int|Points|5000",
 			"float|PlayerMaxConditionBell UH-1|100", "float|PlayerConditionDemageBell UH-1|25");
@@ -229,7 +229,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J14_AmmunitionIsBought()
+	public void AmmunitionIsBought()
 	{
 		Open("Start");
 		Do("click Buy Gun Ammo", "click Buy Rocket Ammo");

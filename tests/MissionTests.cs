@@ -3,13 +3,13 @@ using UnityEngine;
 using Xunit;
 using static Player;
 
-/// <summary>The missions' jobs, J15 to J28, one test each.</summary>
+/// <summary>The missions' jobs, one test each.</summary>
 public class MissionTests
 {
 	static int Count(string prefix) => StandIn.Objects.Count(o => o.name.StartsWith(prefix));
 
 	[Fact]
-	public void J15_GunHitsOnEnemiesCostRoundsAndEmptyWarnsOncePerTwoSeconds()
+	public void GunHitsOnEnemiesCostRoundsAndEmptyWarnsOncePerTwoSeconds()
 	{
 		Open("Scene01", Saved("float|Increase_GunDisdanceBell UH-1|20", "float|Increase_weapon_Fire_DelayBell UH-1|-0.05"));
 		Gun gun = Get<Gun>("Bell UH-1");
@@ -29,7 +29,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J16_RocketsFillTheRacksFireAtTheTargetExplodeAndReload()
+	public void RocketsFillTheRacksFireAtTheTargetExplodeAndReload()
 	{
 		Open("Scene01", Saved());
 		Transform heli = Find("Bell UH-1").transform;
@@ -51,7 +51,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J17_TargetingPicksTheNearestStepsWithTabAndDropsOutOfRange()
+	public void TargetingPicksTheNearestStepsWithTabAndDropsOutOfRange()
 	{
 		Select_Player_Helecopter._isproversion = true;
 		try { Open("Start", Saved()); Do("click Mission 2"); }
@@ -74,7 +74,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J18_EnemyTurretAimsAndFiresAtThePlayer()
+	public void EnemyTurretAimsAndFiresAtThePlayer()
 	{
 		Open("Scene01", Saved());
 		Do("wait 4.5");
@@ -86,7 +86,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J19_EnemyLauncherFiresItsRocketsInTurnAndRestocks()
+	public void EnemyLauncherFiresItsRocketsInTurnAndRestocks()
 	{
 		Open("Scene04", Saved());
 		Do("move Bell UH-1 60 20 60", "wait 3.1");
@@ -104,7 +104,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J20_EnemiesAreRegisteredAndTheirScriptsRunOnlyNearThePlayer()
+	public void EnemiesAreRegisteredAndTheirScriptsRunOnlyNearThePlayer()
 	{
 		Open("Scene01", Saved());
 		Assert.Equal(new[] { "Enemy Turret", "Enemy Helicopter" }, EnemyList.AllEnemies.Select(t => t.name).OrderBy(n => n.Length));
@@ -117,7 +117,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J21_TrucksDriveTakeHitsRegenerateShowHealthAndExplode()
+	public void TrucksDriveTakeHitsRegenerateShowHealthAndExplode()
 	{
 		Open("Scene03", Saved("float|Increase_RadarBell UH-1|30"));
 		Do("wait 1");
@@ -142,7 +142,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J22_SoldiersIdleTurnKeepTheirDistanceOrRunToTheRescue()
+	public void SoldiersIdleTurnKeepTheirDistanceOrRunToTheRescue()
 	{
 		Open("Scene01", Saved());
 		Vector3 idle = Find("Soldier Idle").transform.position;
@@ -160,7 +160,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J23_AWonMissionPaysCountsShowsTheResultAndReturnsToTheMenu()
+	public void AWonMissionPaysCountsShowsTheResultAndReturnsToTheMenu()
 	{
 		Open("Scene01", Saved());
 		Do("wait 13");
@@ -176,7 +176,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J24_ChaseCameraFollowsBehindAboveAndMenuCameraCircles()
+	public void ChaseCameraFollowsBehindAboveAndMenuCameraCircles()
 	{
 		Open("Scene01", Saved());
 		Do("wait 3");
@@ -191,7 +191,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J25_BoundaryWarnsNearTheEdgeAndTheHangarPadOpensTheHangar()
+	public void BoundaryWarnsNearTheEdgeAndTheHangarPadOpensTheHangar()
 	{
 		Open("Scene01", Saved());
 		Assert.False(Shown("[OutOfRange]"));
@@ -202,7 +202,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J26_NetworkedHelicopterFiresItsOwnRocketsWithLeftControlAndTouch()
+	public void NetworkedHelicopterFiresItsOwnRocketsWithLeftControlAndTouch()
 	{
 		Open("Multiplayer", Saved());
 		Transform heli = Find("Network Helicopter").transform;
@@ -224,7 +224,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J27_FrameCounterOnlyInTheTestVersion()
+	public void FrameCounterOnlyInTheTestVersion()
 	{
 		Open("Scene01", Saved());
 		Assert.Null(Find("FPS Counter"));
@@ -239,7 +239,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J28_TailRotorSpinsAndAdTestButtonFlipsItsCaption()
+	public void TailRotorSpinsAndAdTestButtonFlipsItsCaption()
 	{
 		Open("Scene01", Saved());
 		Do("wait 0.1");
